@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class CameraAnimation : MonoBehaviour {
+
+	private bool justOnce=false;
+
+	public GameObject camera;
+
+	private Animation anim;
+	// Use this for initialization
+	void Start () {
+
+		anim = camera.GetComponent<Animation> ();
+	
+	}
+	
+	void OnTriggerEnter(Collider inc){
+		// Any collider whose tag contains "Player" starts the gameEnd animation on the camera.
+		if(inc.tag.Contains("Player") && !justOnce){
+			anim.Play("gameEnd");
+		}
+	}
+}
