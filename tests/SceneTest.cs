@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty scene and fresh saved settings, the log captured.</summary>
+public abstract class SceneTest
+{
+    protected readonly StringWriter log = new StringWriter();
+
+    protected SceneTest()
+    {
+        Engine.Reset();
+        Engine.BuildLevel = Scenes.Build;
+        Console.SetOut(log);
+    }
+
+    protected static void Frame(int count = 1)
+    {
+        for (int i = 0; i < count; i++)
+            Engine.Frame(0.02f);
+    }
+
+    /// <summary>Wires what the test built and runs its first frame.</summary>
+    protected static void Play()
+    {
+        Engine.Wire();
+        Frame();
+    }
+
+    protected static void Click(Component button)
+    {
+        Program.Click(button);
+        Frame();
+    }
+
+    /// <summary>A finger down and up on the button, on Android.</summary>
+    protected static void Tap(Component button)
+    {
+        Application.platform = RuntimePlatform.Android;
+        foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+        {
+            Rect inset = button.guiTexture.pixelInset;
+            Input.touches.Add(new Touch { phase = phase, position = new Vector2(inset.x + 1, inset.y + 1) });
+            Frame();
+        }
+    }
+}
