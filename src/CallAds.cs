@@ -76,6 +76,7 @@ using UnityEngine;
 				toastExample.Call("setContext", activityContext);
 			
 				AndroidJavaRunnable bb=delegate() {
+             			 toastExample.Call("showToast", str);
              			 };
             	
            		 activityContext.Call("runOnUiThread", bb);

@@ -15,8 +15,8 @@ public class CameraAnimation : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider inc){
-		// Any collider whose tag contains "Player" starts the gameEnd animation on the camera.
-		if(inc.tag.Contains("Player") && !justOnce){
+		// Only the player's collider starts the gameEnd animation on the camera.
+		if(inc.tag=="Player" && !justOnce){
 			anim.Play("gameEnd");
 		}
 	}

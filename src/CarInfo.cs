@@ -23,8 +23,6 @@ using UnityEngine;
     void Start()
     {
 
-		// The current car is set to 0 on every start, so the lookups below always use car 0.
-		PlayerPrefs.SetInt(GC.CurrentCar,0);
 		  if(carName!=null){
 
             int car=PlayerPrefs.GetInt(GC.CurrentCar, 0);

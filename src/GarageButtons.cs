@@ -70,7 +70,7 @@ public class GarageButtons : MonoBehaviour {
 	
 	void showAds(){
 		if(IsMobile()){
-			GameObject.Find("admobPrefab").SendMessage("interstitial_show");
+			GameObject.Find("admobPrefab").SendMessage("showWall");
 		}
 	}
 	

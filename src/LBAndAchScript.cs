@@ -20,14 +20,20 @@ public class LBAndAchScript : MonoBehaviour
 	
 	void Start ()
 	{
+		StartCoroutine(TestConnection());
 	}
 	
 	public static void updateLeaderBoard()
 	{
+		Social.ReportScore(PlayerPrefs.GetInt(GC.UserXp, 0), leaderBoardKey, (bool success) => {});
 	}
 	
+	// One achievement every five levels, from Newbie below 5 to Expert from 35 on.
 	public static void unlockAchivement()
 	{
+		string[] achievements = { Newbie, Novice, Rookie, Skilled, Proficient, Experienced, Advanced, Expert };
+		int step = Mathf.Clamp(PlayerPrefs.GetInt(GC.Level, 0) / 5, 0, achievements.Length - 1);
+		Social.ReportProgress(achievements[step], 100, (bool success) => {});
 	}
 	
 	private void debugLog()

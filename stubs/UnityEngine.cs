@@ -282,6 +282,7 @@ namespace UnityEngine
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static float Round(float f) { return (float)Math.Round(f); }
         public static float Clamp(float value, float min, float max) { return Math.Min(Math.Max(value, min), max); }
+        public static int Clamp(int value, int min, int max) { return Math.Min(Math.Max(value, min), max); }
     }
 
     public static class Random

@@ -1,0 +1,117 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MendTests : SceneTest
+{
+    [Fact]
+    public void GarageShowsTheCurrentCarAndKeepsIt()
+    {
+        PlayerPrefs.SetInt(GC.HaveCar + 2, 1);
+        PlayerPrefs.SetInt(GC.CurrentCar, 2);
+        CarInfo info = Scenes.Cars();
+        Play();
+        Assert.Equal(new[] { "Super", "80%", "85%", "75%" }, new[] { info.carName.text, info.acceleration.text, info.topSpeed.text, info.handling.text });
+        Assert.True(info.cars[2].activeSelf);
+        Assert.Equal(2, PlayerPrefs.GetInt(GC.CurrentCar));
+    }
+
+    static StageSelector[] Stages()
+    {
+        StageInfo info = Scenes.Add<StageInfo>("StageInfo");
+        info.rewardList = new[] { 100, 200, 300, 400, 500, 600 };
+        StageSelector[] stages = new StageSelector[4];
+        for (int i = 0; i < stages.Length; i++)
+        {
+            stages[i] = Scenes.Button<StageSelector>("S" + (i + 1));
+            stages[i].stage = (StageSelector.StageGui)i;
+            stages[i].stageInfo = info;
+        }
+        Play();
+        return stages;
+    }
+
+    [Fact]
+    public void PickingAStageSavesItsNumberAndLockedOnesDoNothing()
+    {
+        PlayerPrefs.SetInt(GC.CurrentStage, 3);
+        StageSelector[] stages = Stages();
+        Click(stages[2]);
+        Assert.Equal(new[] { "Stage 3", "300" }, new[] { stages[2].stageText.text, stages[2].rewardText.text });
+        Click(stages[3]);
+        Assert.Equal("", stages[3].stageText.text);
+        Assert.Equal(3, PlayerPrefs.GetInt(GC.CurrentStage));
+        stages = Stages();
+        Assert.Equal(new[] { true, true, true, false }, stages.Select(s => s.guiTexture.texture == s.normal_texture));
+        Tap(stages[0]);
+        Assert.Equal("Stage 1", stages[0].stageText.text);
+        Assert.Equal(1, PlayerPrefs.GetInt(GC.CurrentStage));
+    }
+
+    [Fact]
+    public void OnlyThePlayerStartsTheCameraEndAnimation()
+    {
+        CameraAnimation trigger = Scenes.Add<CameraAnimation>("EndTrigger");
+        Animation animation = trigger.camera.AddComponent<Animation>();
+        Play();
+        foreach (string tag in new[] { "AIPlayer", "Player" })
+        {
+            Assert.False(animation.IsPlaying("gameEnd"));
+            GameObject car = Scenes.Obj(tag);
+            car.tag = tag;
+            trigger.gameObject.SendMessage("OnTriggerEnter", car.AddComponent<Collider>());
+        }
+        Assert.True(animation.IsPlaying("gameEnd"));
+    }
+
+    [Fact]
+    public void GarageMainButtonShowsTheInterstitialAndGoesHome()
+    {
+        Scenes.Add<CallAds>("admobPrefab").callAdsOnNext = true;
+        GarageButtons main = Scenes.Button<GarageButtons>("Main");
+        main.btns = GarageButtons.GarageUIBtn.Main;
+        Play();
+        Tap(main);
+        Assert.Equal("Home", Application.loadedLevelName);
+        // Once on the button, once as the ads object is disabled on leaving the level.
+        Assert.Equal(3, log.ToString().Split("Interstitial shown").Length);
+    }
+
+    [Fact]
+    public void WonRaceReportsTheNewXpAndTheLevelsAchievement()
+    {
+        LBAndAchScript.isSignedIn = false;
+        Scenes.Add<LBAndAchScript>("Social");
+        Play();
+        Assert.True(LBAndAchScript.isSignedIn);
+        PlayerPrefs.SetInt(GC.Level, 12);
+        PlayerPrefs.SetInt(GC.UserXp, 100);
+        PlayerPrefs.SetInt(GC.GameWinStatus, 1);
+        Engine.Open("GameStats");
+        Frame();
+        Assert.Equal(120, Social.scores[LBAndAchScript.leaderBoardKey]);
+        Assert.Equal(LBAndAchScript.Rookie, Social.progress.Keys.Single());
+    }
+
+    [Fact]
+    public void AchievementsGoOneStepEveryFiveLevelsUpToExpert()
+    {
+        Social.localUser.Authenticate(success => { });
+        foreach (int level in new[] { 4, 5, 50 })
+        {
+            PlayerPrefs.SetInt(GC.Level, level);
+            LBAndAchScript.unlockAchivement();
+        }
+        Assert.Equal(new[] { LBAndAchScript.Newbie, LBAndAchScript.Novice, LBAndAchScript.Expert }, Social.progress.Keys);
+        Assert.All(Social.progress.Values, value => Assert.Equal(100, value));
+    }
+
+    [Fact]
+    public void ToastHandsItsTextToTheHelper()
+    {
+        CallAds ads = Scenes.Add<CallAds>("Ads");
+        Play();
+        ads.showToast("No internet or slow internet connection.");
+        Assert.Contains(".showToast(No internet or slow internet connection.)", log.ToString());
+    }
+}
