@@ -34,7 +34,8 @@ public class CarController : MonoBehaviour
     }
 
     /// <summary>
-    /// throttle: -1 brakes, 1 is full power. The car moves along -x, towards the end point.
+    /// throttle: -1 brakes, 1 is full power (1.5 with nitro). The car moves along -x, towards the end
+    /// point.
     /// </summary>
     public void Move(float throttle)
     {

@@ -123,7 +123,7 @@ namespace UnityEngine
         /// <summary>Frames of the given length until the seconds have passed.</summary>
         public static void Run(float seconds, float length = 0.02f)
         {
-            for (float t = 0; t < seconds; t += length)
+            for (int i = (int)Math.Round(seconds / length); i > 0; i--)
                 Frame(length);
         }
 

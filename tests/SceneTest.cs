@@ -36,6 +36,19 @@ public abstract class SceneTest
         Frame();
     }
 
+    /// <summary>A button with its script set up by the caller.</summary>
+    protected static T Button<T>(string name, Action<T> set) where T : Component, new()
+    {
+        T button = Scenes.Button<T>(name);
+        set(button);
+        return button;
+    }
+
+    protected static string[] Texts(params GUIText[] texts)
+    {
+        return System.Array.ConvertAll(texts, t => t.text);
+    }
+
     /// <summary>A finger down and up on the button, on Android.</summary>
     protected static void Tap(Component button)
     {
