@@ -11,10 +11,7 @@ public static class Program
     {
         Engine.Reset();
         Engine.BuildLevel = Scenes.Build;
-        Engine.Open("LevelSelect");
-        Engine.Frame(0.02f);
-        Click(Scenes.startButton);
-        Engine.Frame(0.02f);
+        ToStart();
         Console.WriteLine("Racing in " + Application.loadedLevelName);
         Race(0f, true);
         Engine.Run(2.5f);
@@ -27,6 +24,15 @@ public static class Program
         Console.WriteLine("Totals:        " + stats.totalCoinsTxt.text + " coins, " + stats.totalDollarsTxt.text + " dollars");
         Console.WriteLine("Level:         " + stats.levelCount.text + ", " + stats.stageText.text);
         Console.WriteLine("XP:            " + stats.xpCount.text);
+    }
+
+    /// <summary>The level select saves the stats through CompareCar; its Start button loads the race.</summary>
+    public static void ToStart()
+    {
+        Engine.Open("LevelSelect");
+        Engine.Frame(0.02f);
+        Click(Scenes.startButton);
+        Engine.Frame(0.02f);
     }
 
     public static void Click(Component button)

@@ -95,7 +95,7 @@ namespace UnityEngine
             Time.deltaTime = length * Time.timeScale;
             Time.time += Time.deltaTime;
             foreach (MonoBehaviour b in Live())
-                if (!b.started && b && b.gameObject.activeSelf)
+                if (!b.started && Ready(b))
                 {
                     b.started = true;
                     Send(b, "Start");
@@ -136,10 +136,16 @@ namespace UnityEngine
             return scripts;
         }
 
+        // Still there and active: an earlier script of the same frame may have destroyed or hidden it.
+        static bool Ready(MonoBehaviour b)
+        {
+            return b && b.gameObject.activeSelf;
+        }
+
         static void Each(string message)
         {
             foreach (MonoBehaviour b in Live())
-                if (b.started && b && b.gameObject.activeSelf)
+                if (b.started && Ready(b))
                     Send(b, message);
         }
 
