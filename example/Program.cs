@@ -42,9 +42,9 @@ public static class Program
 
     /// <summary>
     /// Runs the race until the stats screen loads: Launch once the lights allow it and the delay has
-    /// passed, Shift each time the green light comes on, and Nitro at the first green if asked.
+    /// passed, Shift each time the green light comes on if asked, and Nitro at the first green if asked.
     /// </summary>
-    public static void Race(float launchDelay, bool useNitro)
+    public static void Race(float launchDelay, bool useNitro, bool useShift = true)
     {
         float readyAt = -1;
         bool wasGreen = false;
@@ -60,7 +60,8 @@ public static class Program
             bool green = Scenes.shiftLights.greenGlow.activeSelf;
             if (green && !wasGreen)
             {
-                Click(Scenes.shift);
+                if (useShift)
+                    Click(Scenes.shift);
                 if (useNitro)
                     Click(Scenes.nitro);
                 useNitro = false;

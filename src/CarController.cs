@@ -10,7 +10,7 @@ public class CarController : MonoBehaviour
     public int NumGears = 5;
     // Speed factor where each gear's band starts and ends: NumGears+1 rising values from 0 to 1.
     public float[] gearDistribution = { 0f, 0.2f, 0.4f, 0.6f, 0.8f, 1f };
-    public float acceleration = 8f; //m/s per second at full power
+    public float acceleration = 4.8f; //m/s per second at full power: 2.5 s a gear at MaxSpeed 60, more than the shift lights need
 
     // While true the next gear change waits and the speed stays at the band's end.
     public bool isGearHeld;

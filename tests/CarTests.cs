@@ -62,6 +62,6 @@ public class CarTests : SceneTest
         CarController player = Scenes.Car("Player", 0).GetComponent<CarController>();
         CarController opponent = Scenes.Car("AIPlayer", 4).GetComponent<CarController>();
         Play();
-        Assert.Equal(new[] { 4f, 48f, 6f, 60f }, new[] { player.acceleration, player.MaxSpeed, opponent.acceleration, opponent.MaxSpeed });
+        Assert.Equal(new[] { 2.4f, 48f, 4.8f * 0.75f, 60f }, new[] { player.acceleration, player.MaxSpeed, opponent.acceleration, opponent.MaxSpeed });
     }
 }

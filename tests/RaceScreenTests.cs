@@ -64,6 +64,7 @@ public class RaceScreenTests : SceneTest
         Engine.Run(5f);
         Click(Scenes.nitro);
         Assert.False(Scenes.player.isNitro);
+        Engine.Run(1f);
         Click(Scenes.shift);
         float speed = car.CurrentSpeed;
         Assert.True(Scenes.shiftLights.earlyShift.activeSelf);

@@ -28,4 +28,30 @@ public class RaceTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt(GC.GameWinStatus, -1));
         Assert.True(Seconds(GC.OpponentTime) < Seconds(GC.PlayerTime));
     }
+
+    // Counts the frames in which the player's gear change is held below top gear.
+    class HeldGears : MonoBehaviour
+    {
+        public int frames;
+
+        void Update()
+        {
+            CarController car = GetComponent<CarController>();
+            if (car.isGearHeld && car.GearNum < car.NumGears - 1)
+                frames++;
+        }
+    }
+
+    [Fact]
+    public void ShiftingOnEachGreenIsNeverLateAndBeatsNeverShifting()
+    {
+        Program.ToStart();
+        HeldGears held = Scenes.player.gameObject.AddComponent<HeldGears>();
+        Program.Race(0f, false);
+        Assert.Equal(0, held.frames);
+        float shifting = Seconds(GC.PlayerTime);
+        Program.ToStart();
+        Program.Race(0f, false, false);
+        Assert.True(Seconds(GC.PlayerTime) > shifting);
+    }
 }
