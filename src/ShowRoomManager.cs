@@ -22,6 +22,7 @@ public class ShowRoomManager : MonoBehaviour {
 		PlayerPrefs.SetInt(GC.HaveCar+0,1);
 		
 		//getCurrrent
+		index = PlayerPrefs.GetInt(GC.CurrentCar,0);
 		previousObject = carInfo.cars[PlayerPrefs.GetInt(GC.CurrentCar,0)];
 		
 		

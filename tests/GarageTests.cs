@@ -44,14 +44,21 @@ public class GarageTests : SceneTest
         Assert.Equal(3, log.ToString().Split("OpenURL https://play.google.com/store/apps/details?id=").Length - 1);
     }
 
+    // The showroom with its Next, Back and Buy arrows, wired.
+    static ShowRoomArrow[] Showroom(out ShowRoomManager showRoom, out CarInfo info)
+    {
+        ShowRoomManager manager = showRoom = Scenes.Add<ShowRoomManager>("ShowRoom");
+        info = showRoom.carInfo = Scenes.Cars();
+        ShowRoomArrow[] arrows = Enumerable.Range(0, 3).Select(i => Button<ShowRoomArrow>("Arrow" + i, b => { b.Btn = (ShowRoomArrow.CarSelect)i; b.showRoom = manager; })).ToArray();
+        Play();
+        return arrows;
+    }
+
     [Fact]
     public void ShowroomBrowsesAndBuysCarsWithEnoughDollars()
     {
         PlayerPrefs.SetInt(GC.TotalDollars, 2000);
-        ShowRoomManager showRoom = Scenes.Add<ShowRoomManager>("ShowRoom");
-        CarInfo info = showRoom.carInfo = Scenes.Cars();
-        ShowRoomArrow[] arrows = Enumerable.Range(0, 3).Select(i => Button<ShowRoomArrow>("Arrow" + i, b => { b.Btn = (ShowRoomArrow.CarSelect)i; b.showRoom = showRoom; })).ToArray();
-        Play();
+        ShowRoomArrow[] arrows = Showroom(out ShowRoomManager showRoom, out CarInfo info);
         Click(arrows[0]);
         Assert.Equal(new[] { "1500", "Muscle", "70%", "72%" }, Texts(showRoom.carPrice, info.carName, info.acceleration, info.topSpeed));
         Assert.True(showRoom.lockGui.activeSelf && showRoom.buyBtn.activeSelf && info.cars[1].activeSelf);
@@ -66,6 +73,21 @@ public class GarageTests : SceneTest
         Click(arrows[1]);
         Assert.Equal("Muscle", info.carName.text);
         Assert.False(info.cars[2].activeSelf || showRoom.lockGui.activeSelf);
+    }
+
+    [Fact]
+    public void ShowroomBrowsesFromTheCurrentCar()
+    {
+        PlayerPrefs.SetInt(GC.HaveCar + 1, 1);
+        PlayerPrefs.SetInt(GC.CurrentCar, 1);
+        ShowRoomArrow[] arrows = Showroom(out ShowRoomManager showRoom, out CarInfo info);
+        Click(arrows[1]);
+        Assert.Equal(new[] { "Street", "60%", "60%", "55%" }, Texts(info.carName, info.acceleration, info.topSpeed, info.handling));
+        Assert.Equal(0, PlayerPrefs.GetInt(GC.CurrentCar));
+        Click(arrows[0]);
+        Click(arrows[0]);
+        Assert.Equal(new[] { "4000", "Super" }, Texts(showRoom.carPrice, info.carName));
+        Assert.True(showRoom.lockGui.activeSelf && info.cars[2].activeSelf);
     }
 
     [Fact]
