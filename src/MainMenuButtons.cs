@@ -220,7 +220,11 @@ public class MainMenuButtons : MonoBehaviour
 				Application.LoadLevel("Home");
 				break;
 				
+		case HomeUIBtn.LeaderBoard:
+				Social.ShowLeaderboardUI();
+				break;
 		case HomeUIBtn.Achivements:
+				Social.ShowAchievementsUI();
 				break;
 		case HomeUIBtn.SetActive:
 				windowOwned.SetActive(true);

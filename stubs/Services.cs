@@ -1,6 +1,7 @@
 // Stand-ins for the engine's device and online services (UnityEngine): Ping, the Social sign-in
 // and leaderboard service, and the Android Java bridge. No network or device is reached: a ping
-// is done at once, Social keeps what is reported in memory, and Java calls are written to the log.
+// is done at once, Social keeps what is reported in memory and its screens write it to the log,
+// and Java calls are written to the log.
 using System;
 using System.Collections.Generic;
 
@@ -42,6 +43,18 @@ namespace UnityEngine
             if (localUser.authenticated)
                 progress[achievementID] = value;
             callback(localUser.authenticated);
+        }
+
+        public static void ShowLeaderboardUI()
+        {
+            foreach (KeyValuePair<string, long> score in scores)
+                Debug.Log("Leaderboard " + score.Key + ": " + score.Value);
+        }
+
+        public static void ShowAchievementsUI()
+        {
+            foreach (KeyValuePair<string, double> achievement in progress)
+                Debug.Log("Achievement " + achievement.Key + ": " + achievement.Value);
         }
     }
 

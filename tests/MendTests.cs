@@ -94,6 +94,22 @@ public class MendTests : SceneTest
     }
 
     [Fact]
+    public void HomeButtonsShowTheReportedScoreAndAchievement()
+    {
+        LBAndAchScript.isSignedIn = false;
+        Scenes.Add<LBAndAchScript>("Social");
+        Play();
+        PlayerPrefs.SetInt(GC.Level, 12);
+        PlayerPrefs.SetInt(GC.GameWinStatus, 1);
+        Engine.Open("GameStats");
+        Frame();
+        Click(Button<MainMenuButtons>("LeaderBoard", b => b.btns = MainMenuButtons.HomeUIBtn.LeaderBoard));
+        Click(Button<MainMenuButtons>("Achivements", b => b.btns = MainMenuButtons.HomeUIBtn.Achivements));
+        Assert.Contains("Leaderboard " + LBAndAchScript.leaderBoardKey + ": 20", log.ToString());
+        Assert.Contains("Achievement " + LBAndAchScript.Rookie + ": 100", log.ToString());
+    }
+
+    [Fact]
     public void AchievementsGoOneStepEveryFiveLevelsUpToExpert()
     {
         Social.localUser.Authenticate(success => { });
