@@ -77,18 +77,24 @@ public class MendTests : SceneTest
         Assert.Equal(3, log.ToString().Split("Interstitial shown").Length);
     }
 
-    [Fact]
-    public void WonRaceReportsTheNewXpAndTheLevelsAchievement()
+    // Signs in through LBAndAchScript, then opens the stats of a race won at level 12, which reports it.
+    static void WonRaceAtLevel12()
     {
         LBAndAchScript.isSignedIn = false;
         Scenes.Add<LBAndAchScript>("Social");
         Play();
-        Assert.True(LBAndAchScript.isSignedIn);
         PlayerPrefs.SetInt(GC.Level, 12);
-        PlayerPrefs.SetInt(GC.UserXp, 100);
         PlayerPrefs.SetInt(GC.GameWinStatus, 1);
         Engine.Open("GameStats");
         Frame();
+    }
+
+    [Fact]
+    public void WonRaceReportsTheNewXpAndTheLevelsAchievement()
+    {
+        PlayerPrefs.SetInt(GC.UserXp, 100);
+        WonRaceAtLevel12();
+        Assert.True(LBAndAchScript.isSignedIn);
         Assert.Equal(120, Social.scores[LBAndAchScript.leaderBoardKey]);
         Assert.Equal(LBAndAchScript.Rookie, Social.progress.Keys.Single());
     }
@@ -96,13 +102,7 @@ public class MendTests : SceneTest
     [Fact]
     public void HomeButtonsShowTheReportedScoreAndAchievement()
     {
-        LBAndAchScript.isSignedIn = false;
-        Scenes.Add<LBAndAchScript>("Social");
-        Play();
-        PlayerPrefs.SetInt(GC.Level, 12);
-        PlayerPrefs.SetInt(GC.GameWinStatus, 1);
-        Engine.Open("GameStats");
-        Frame();
+        WonRaceAtLevel12();
         Click(Button<MainMenuButtons>("LeaderBoard", b => b.btns = MainMenuButtons.HomeUIBtn.LeaderBoard));
         Click(Button<MainMenuButtons>("Achivements", b => b.btns = MainMenuButtons.HomeUIBtn.Achivements));
         Assert.Contains("Leaderboard " + LBAndAchScript.leaderBoardKey + ": 20", log.ToString());
