@@ -134,6 +134,9 @@ public static class Scenes
         shiftLights = Obj("ShiftLights").AddComponent<GareShiftLightsController>();
         shiftLights.blueGlow = Objs("BlueGlow", 4);
         shiftLights.timer = timer;
+        shiftLights.goodShift = Obj("GoodShift", false);
+        shiftLights.lateShift = Obj("LateShift", false);
+        shiftLights.earlyShift = Obj("EarlyShift", false);
         Fill(shiftLights);
         launch = GameButton(GameGUIButtons.GUIButtons.Launch);
         shift = GameButton(GameGUIButtons.GUIButtons.Shift);

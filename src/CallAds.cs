@@ -44,6 +44,12 @@ using UnityEngine;
 		}
 	}
 	
+	void OnDestroy(){
+		if(bannerView!=null){
+		bannerView.Destroy();
+		}
+	}
+	
 	void Update(){
 		
 	}

@@ -11,7 +11,7 @@ public class CarTopViewImage : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 
-			gameObject.transform.position=transform.position;
+			gameObject.transform.position=car.position;
 		
 		}
 	}

@@ -7,6 +7,7 @@ public class GC : MonoBehaviour {
 	public static string PlayerTime = "player_time";
 	public static string OpponentTime = "opponent_time";
 	public static string CurrentStage = "current_stage";
+	public static string SelectedStage = "selected_stage";
 	public static string GameWinStatus = "game_win_status";
 	public static string CurrentCar = "current_car";
 	public static string ShowRoomCurrentCar = "show_room_current_car";

@@ -89,7 +89,7 @@ public class GameGUIButtons : MonoBehaviour {
 	}
 	
     bool IsMobile() {
-        return (Application.platform == RuntimePlatform.Android);
+        return (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer);
     }
 	
 	void ActionUp(){

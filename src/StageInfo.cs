@@ -6,7 +6,7 @@ public class StageInfo : MonoBehaviour {
 	public int[] rewardList;
 	// Use this for initialization
 	void Start () {
-		int currentStage = PlayerPrefs.GetInt(GC.CurrentStage,1);
+		int currentStage = PlayerPrefs.GetInt(GC.SelectedStage,PlayerPrefs.GetInt(GC.CurrentStage,1));
 		if(currentStage <6){
 			stageText.text = "Stage "+currentStage;	
 			rewardText.text = ""+rewardList[currentStage];

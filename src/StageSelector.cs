@@ -150,34 +150,34 @@ public class StageSelector : MonoBehaviour {
             switch (stage)
             {
                 case StageGui.S1:
-                    // Stores the stage's number: S1 writes 1 and S6 writes 6.
-                    PlayerPrefs.SetInt(GC.CurrentStage, 1);
+                    // Stores the stage's number apart from the unlocked count: S1 writes 1 and S6 writes 6.
+                    PlayerPrefs.SetInt(GC.SelectedStage, 1);
                     stageText.text = "Stage 1";
                     // rewardList needs at least six entries, since S6 reads index 5.
                     rewardText.text = rewardList[0] + string.Empty;
                     break;
                 case StageGui.S2:
-                    PlayerPrefs.SetInt(GC.CurrentStage, 2);
+                    PlayerPrefs.SetInt(GC.SelectedStage, 2);
                     stageText.text = "Stage 2";
                     rewardText.text = rewardList[1] + string.Empty;
                     break;
                 case StageGui.S3:
-                    PlayerPrefs.SetInt(GC.CurrentStage, 3);
+                    PlayerPrefs.SetInt(GC.SelectedStage, 3);
                     stageText.text = "Stage 3";
                     rewardText.text = rewardList[2] + string.Empty;
                     break;
                 case StageGui.S4:
-                    PlayerPrefs.SetInt(GC.CurrentStage, 4);
+                    PlayerPrefs.SetInt(GC.SelectedStage, 4);
                     stageText.text = "Stage 4";
                     rewardText.text = rewardList[3] + string.Empty;
                     break;
                 case StageGui.S5:
-                    PlayerPrefs.SetInt(GC.CurrentStage, 5);
+                    PlayerPrefs.SetInt(GC.SelectedStage, 5);
                     stageText.text = "Stage 5";
                     rewardText.text = rewardList[4] + string.Empty;
                     break;
                 case StageGui.S6:
-                    PlayerPrefs.SetInt(GC.CurrentStage, 6);
+                    PlayerPrefs.SetInt(GC.SelectedStage, 6);
                     stageText.text = "Stage 6";
                     rewardText.text = rewardList[5] + string.Empty;
                     break;

@@ -45,6 +45,7 @@ public class UpgradeCarGui : MonoBehaviour {
     void OnEnable()
     {
         carNum = PlayerPrefs.GetInt(GC.CurrentCar, 0);
+        isActive = false;
 
         if (level == UpgradeLevel.U_1)
         {

@@ -208,7 +208,7 @@ namespace UnityEngine
         public static float time;
     }
 
-    public enum RuntimePlatform { WindowsPlayer, Android }
+    public enum RuntimePlatform { WindowsPlayer, Android, IPhonePlayer }
 
     public static class Application
     {

@@ -35,5 +35,6 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize size, AdPosition position) { }
         public void LoadAd(AdRequest request) { }
         public void Hide() { }
+        public void Destroy() { }
     }
 }

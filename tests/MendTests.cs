@@ -32,7 +32,7 @@ public class MendTests : SceneTest
     }
 
     [Fact]
-    public void PickingAStageSavesItsNumberAndLockedOnesDoNothing()
+    public void PickingAStageSavesItsNumberKeepsTheUnlockedOnesAndLockedOnesDoNothing()
     {
         PlayerPrefs.SetInt(GC.CurrentStage, 3);
         StageSelector[] stages = Stages();
@@ -40,12 +40,12 @@ public class MendTests : SceneTest
         Assert.Equal(new[] { "Stage 3", "300" }, new[] { stages[2].stageText.text, stages[2].rewardText.text });
         Click(stages[3]);
         Assert.Equal("", stages[3].stageText.text);
-        Assert.Equal(3, PlayerPrefs.GetInt(GC.CurrentStage));
-        stages = Stages();
-        Assert.Equal(new[] { true, true, true, false }, stages.Select(s => s.guiTexture.texture == s.normal_texture));
+        Assert.Equal(3, PlayerPrefs.GetInt(GC.SelectedStage));
         Tap(stages[0]);
         Assert.Equal("Stage 1", stages[0].stageText.text);
-        Assert.Equal(1, PlayerPrefs.GetInt(GC.CurrentStage));
+        stages = Stages();
+        Assert.Equal(new[] { true, true, true, false }, stages.Select(s => s.guiTexture.texture == s.normal_texture));
+        Assert.Equal("Stage 1", stages[0].stageInfo.stageText.text);
     }
 
     [Fact]

@@ -73,13 +73,28 @@ public class RaceScreenTests : SceneTest
     }
 
     [Fact]
-    public void CameraFollowsItsTargetInXAndY()
+    public void AShiftOnAnIPhoneCountsOnceThoughTheFingerLiftsAfterTheGreen()
+    {
+        Launched();
+        GareShiftLightsController lights = Scenes.shiftLights;
+        while (!lights.greenGlow.activeSelf)
+            Frame();
+        Engine.Run(0.5f);
+        Tap(Scenes.shift, 0.6f, RuntimePlatform.IPhonePlayer);
+        Assert.True(lights.goodShift.activeSelf);
+        Assert.False(lights.earlyShift.activeSelf);
+    }
+
+    [Fact]
+    public void CameraAndTopViewImageFollowTheirTargets()
     {
         CameraFollow2D cam = Scenes.Add<CameraFollow2D>("Camera");
+        CarTopViewImage image = Scenes.Add<CarTopViewImage>("TopViewImage");
         cam.transform.position = new Vector3(0, 0, -10);
-        cam.target.position = new Vector3(5, 2, 3);
+        cam.target.position = image.car.position = new Vector3(5, 2, 3);
         Play();
         Assert.Equal(new Vector3(5, 2, -10), cam.transform.position);
+        Assert.Equal(image.car.position, image.transform.position);
     }
 
     static Collider Collider(string tag)

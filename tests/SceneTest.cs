@@ -49,15 +49,16 @@ public abstract class SceneTest
         return System.Array.ConvertAll(texts, t => t.text);
     }
 
-    /// <summary>A finger down and up on the button, on Android.</summary>
-    protected static void Tap(Component button)
+    /// <summary>A finger down and, the hold later, up on the button, on Android unless told otherwise.</summary>
+    protected static void Tap(Component button, float hold = 0, RuntimePlatform platform = RuntimePlatform.Android)
     {
-        Application.platform = RuntimePlatform.Android;
+        Application.platform = platform;
         foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
         {
             Rect inset = button.guiTexture.pixelInset;
             Input.touches.Add(new Touch { phase = phase, position = new Vector2(inset.x + 1, inset.y + 1) });
             Frame();
+            Engine.Run(hold);
         }
     }
 }
