@@ -58,7 +58,8 @@ public abstract class SceneTest
             Rect inset = button.guiTexture.pixelInset;
             Input.touches.Add(new Touch { phase = phase, position = new Vector2(inset.x + 1, inset.y + 1) });
             Frame();
-            Engine.Run(hold);
+            if (phase == TouchPhase.Began)
+                Engine.Run(hold);
         }
     }
 }
