@@ -47,7 +47,7 @@ public class CarSellGui: MonoBehaviour {
 
     void play_btn_sound(AudioClip clip)
     {
-        if (PlayerPrefs.GetInt("sound") == 1)
+        if (PlayerPrefs.GetInt(GC.Sound) == 1)
         {
             audioSourceA.PlayOneShot(clip);
         }

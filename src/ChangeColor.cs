@@ -26,8 +26,8 @@ public class ChangeColor : MonoBehaviour
 	private GameObject previousObject;
 
 	void play_btn_sound(){
-		if(PlayerPrefs.GetInt("sound")==1){
-			// Uses the AudioSource on this object; plays only when the "sound" setting is 1.
+		if(PlayerPrefs.GetInt(GC.Sound)==1){
+			// Uses the AudioSource on this object; plays only when the GC.Sound setting is 1.
 			audio.PlayOneShot(btn_sound);
 		}
 	}

@@ -14,18 +14,18 @@ public class InventoryManager : MonoBehaviour {
 	void OnEnable(){
 		int i=0,j=0;
 		//the first car is always owned
-		PlayerPrefs.SetInt("have_car_"+0,1);
+		PlayerPrefs.SetInt(GC.HaveCar+0,1);
 
 		//getCurrrent
-		carInfo.cars[PlayerPrefs.GetInt("current_car",0)].SetActive(true);
-		previousObject = carInfo.cars[PlayerPrefs.GetInt("current_car",0)];
+		carInfo.cars[PlayerPrefs.GetInt(GC.CurrentCar,0)].SetActive(true);
+		previousObject = carInfo.cars[PlayerPrefs.GetInt(GC.CurrentCar,0)];
 		
 		list = new ArrayList();
 		j=0;
 		//checking all avaible cars
 		for(i=0;i<carInfo.cars.Length;i++)
 		{
-			if(PlayerPrefs.GetInt("have_car_"+i,0)==1)
+			if(PlayerPrefs.GetInt(GC.HaveCar+i,0)==1)
 			{
 				list.Add(carInfo.cars[i]);
 				if(carInfo.cars[i].tag.Equals(previousObject.tag)){
@@ -45,7 +45,7 @@ public class InventoryManager : MonoBehaviour {
 				index=list.Count-1;
 			}
 
-			PlayerPrefs.SetInt("current_car",int.Parse(((GameObject)list[index]).tag));
+			PlayerPrefs.SetInt(GC.CurrentCar,int.Parse(((GameObject)list[index]).tag));
 			previousObject.SetActive(false);
 			previousObject = (GameObject)list[index];
 			((GameObject)list[index]).SetActive(true);

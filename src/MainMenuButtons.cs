@@ -150,12 +150,12 @@ public class MainMenuButtons : MonoBehaviour
 				
 				int sound = PlayerPrefs.GetInt(GC.Sound,1);
 				if(sound==1){
-					PlayerPrefs.SetInt("sound",0);
+					PlayerPrefs.SetInt(GC.Sound,0);
 					bgSound.Stop();
 					guiTexture.texture = selectr_texture;
 					is_sound_enabled = false;
 				}else{
-					PlayerPrefs.SetInt("sound",1);
+					PlayerPrefs.SetInt(GC.Sound,1);
 					bgSound.Play();
 					guiTexture.texture = normal_texture;
 					is_sound_enabled = true;

@@ -90,7 +90,7 @@ public class UpgradeCarGui : MonoBehaviour {
     void play_btn_sound(AudioClip clip)
     {
         // Plays only when the stored flag is exactly 1; a missing key reads 0.
-        if (PlayerPrefs.GetInt("sound") == 1)
+        if (PlayerPrefs.GetInt(GC.Sound) == 1)
             audio.PlayOneShot(clip);
     }
 
