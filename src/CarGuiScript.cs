@@ -12,7 +12,7 @@ public class CarGuiScript : MonoBehaviour
     /// <summary>
     /// CurrentSpeed is multiplied by 2.237 for display, e.g. 10 becomes 22.37, shown as "22".
     /// </summary>
-    private const float MphtoMps = 2.237f; //Convert MPH to MPS
+    private const float MpsToMph = 2.237f; //Convert m/s to MPH
 
     //Variables
     private float step;
@@ -23,7 +23,7 @@ public class CarGuiScript : MonoBehaviour
     private bool isReseting;
 
     /// <summary>
-    /// The dial spans 188 degrees; the pin rests at 94 (188/2 in integer maths) and turns back as
+    /// The dial spans 188 degrees; the pin rests at 94 (half of totalPoints) and turns back as
     /// revs rise.
     /// </summary>
     private float totalPoints = 188;
@@ -38,7 +38,7 @@ public class CarGuiScript : MonoBehaviour
         //Convert to point system
         step = car.MaxSpeed/ car.NumGears;
         //Initial point of the dial
-        pin.localRotation = Quaternion.Euler(0, 0, 188 / 2);
+        pin.localRotation = Quaternion.Euler(0, 0, totalPoints / 2);
 
         // Copies six entries starting at the current gear, so gearDistribution needs at least
         // GearNum+6 entries.
@@ -50,18 +50,16 @@ public class CarGuiScript : MonoBehaviour
     void Update()
     {
         //Get the current speed
-        speed= car.CurrentSpeed * MphtoMps;
-        object[] args = { speed};
+        speed= car.CurrentSpeed * MpsToMph;
+        carSpeed.text = string.Format("{0:0}", speed);
         // Gear is shown one-based: GearNum 0 displays as 1.
-        object[] args2 = { car.GearNum+1 };
-        carSpeed.text = string.Format("{0:0}", args);
-        carGear.text = string.Format("{0:0}",args2);
+        carGear.text = string.Format("{0:0}", car.GearNum+1);
 
         // E.g. RevsFactor 0.5 gives sub 94, so the pin ends at 94 - 94 = 0 degrees.
         sub = totalPoints * car.RevsFactor;
         glowLights();
         //Rotate the dial
-        pin.localRotation = Quaternion.Euler(0, 0,  (188 / 2) - sub);
+        pin.localRotation = Quaternion.Euler(0, 0,  (totalPoints / 2) - sub);
 	}
 
     void glowLights()
