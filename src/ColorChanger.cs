@@ -35,9 +35,8 @@ public class ColorChanger : MonoBehaviour
 	}
     void changeColor(Transform obj,Color color){
 		Material mat=null;
-		int i;
 		Renderer rend = obj.GetComponent<Renderer>();
-		for(i=0;i<rend.materials.Length;i++){
+		for(int i=0;i<rend.materials.Length;i++){
 			string materialName=rend.materials[i].name;
 			Debug.Log(materialName);
 			// Only materials whose name contains "body" are recoloured; Renderer.materials gives

@@ -34,8 +34,7 @@ public class CompareCar : MonoBehaviour {
 		int level = PlayerPrefs.GetInt(GC.Level, 1);
 		float AIAcceleration = carInfo.accelrations[currentCar];
 		AIAcceleration -= 6f;
-		float recudedValue = level*1.0f;
-		AIAcceleration = AIAcceleration+recudedValue;
+		AIAcceleration += level;
 		PlayerPrefs.SetFloat(GC.AIBaseAccelertion+currentCar, AIAcceleration);
 		return AIAcceleration;
 	}
@@ -44,8 +43,7 @@ public class CompareCar : MonoBehaviour {
 		int level = PlayerPrefs.GetInt(GC.Level, 1);
 		float AISpeed = carInfo.topSpeeds[currentCar];
 		AISpeed -= 6f;
-		float recudedValue = level*1.0f;
-		AISpeed = AISpeed+recudedValue;
+		AISpeed += level;
 		PlayerPrefs.SetFloat(GC.AIBaseSpeed+currentCar, AISpeed);
 		return AISpeed;
 	}
@@ -54,8 +52,7 @@ public class CompareCar : MonoBehaviour {
 		int level = PlayerPrefs.GetInt(GC.Level, 1);
 		float AIhandling = carInfo.handlings[currentCar];
 		AIhandling -= 6f;
-		float recudedValue = level*1.0f;
-		AIhandling = AIhandling+recudedValue;
+		AIhandling += level;
 		PlayerPrefs.SetFloat(GC.AIBaseHandling+currentCar, AIhandling);
 		return AIhandling;
 	}

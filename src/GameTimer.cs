@@ -17,31 +17,18 @@ public class GameTimer : MonoBehaviour {
 	
 	void LateUpdate(){
 		if(timer>0){
-			int minutes = Mathf.FloorToInt(timer / 60F);
 			int seconds = Mathf.FloorToInt(timer % 60F);
 			int fraction = Mathf.FloorToInt(timer * 10) % 10;
 			
-			
-			string output;
-			{
-			        output =string.Format("{0:0}:{1:00}", seconds, fraction);
-			}
-			
-			guiText.text = output;
+			guiText.text = string.Format("{0:0}:{1:00}", seconds, fraction);
 		}
 	}
 	
 	public string getTime(){
-			int minutes = Mathf.FloorToInt(timer / 60F);
 			int seconds = Mathf.FloorToInt(timer % 60F);
 			int fraction = Mathf.FloorToInt(timer * 10) % 10;
 			
-			
-			string output;
-			{
-			        output =string.Format("{0:0}:{1:00}", seconds, fraction);
-			}
-			return output;
+			return string.Format("{0:0}:{1:00}", seconds, fraction);
 	}
 	
 	public void startTimer(){
