@@ -2,9 +2,6 @@ using UnityEngine;
 
 
 
-    //---------------------------------------------------------//
-    //---------------Main logic file for CarInfo---------------//
-    //---------------------------------------------------------//
     public class CarInfo : MonoBehaviour
     {
     public GUIText acceleration;

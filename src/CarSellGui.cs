@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using System.Xml.Schema; 
-
 /// <summary>
 /// Confirm and cancel buttons for the sell window; the car to sell is read each time the window
 /// opens.

@@ -28,7 +28,7 @@ public class ColorManager : MonoBehaviour {
 		PlayerPrefs.SetInt(GC.ColorDefault+currentCar, 1);
 	}
 
-	void changeColor(Transform obj, Color color) {;
+	void changeColor(Transform obj, Color color) {
 			Material objMaterial = null;
 			Renderer objRenderer;
 			objRenderer=obj.GetComponent<Renderer>();

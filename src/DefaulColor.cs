@@ -33,7 +33,7 @@ public class DefaulColor : MonoBehaviour {
 		PlayerPrefs.SetInt(GC.ColorDefault+currentCar, 1);
 	}
 	
-	void changeColor(Transform obj, Color color) {;
+	void changeColor(Transform obj, Color color) {
 			Material objMaterial = null;
 			Renderer objRenderer;
 			objRenderer=obj.GetComponent<Renderer>();
