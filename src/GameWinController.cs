@@ -77,7 +77,7 @@ public class GameWinController : MonoBehaviour {
 			progressValue = PlayerPrefs.GetInt(GC.Level, 0)%5*20;
 			coinRewardText.text = levelCoinReward+"";
 			dollarRewardText.text = levelDollarReward+"";
-			PlayerPrefs.SetInt(GC.TotalCoins, PlayerPrefs.GetInt(GC.TotalCoins, 0)+(( levelCoinReward)));
+			PlayerPrefs.SetInt(GC.TotalCoins, PlayerPrefs.GetInt(GC.TotalCoins, 0)+levelCoinReward);
 			PlayerPrefs.SetInt(GC.TotalDollars, PlayerPrefs.GetInt(GC.TotalDollars, 0)+levelDollarReward);
 		}
 		

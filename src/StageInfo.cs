@@ -11,8 +11,8 @@ public class StageInfo : MonoBehaviour {
 			stageText.text = "Stage "+currentStage;	
 			rewardText.text = ""+rewardList[currentStage];
 		}else{
-			stageText.text = "Stage "+6;	
-			rewardText.text = ""+0;
+			stageText.text = "Stage 6";	
+			rewardText.text = "0";
 		}
 	}
 }
