@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MendTests : SceneTest
+public class ScriptWiringTests : SceneTest
 {
     [Fact]
     public void GarageShowsTheCurrentCarAndKeepsIt()
