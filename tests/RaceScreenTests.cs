@@ -97,13 +97,6 @@ public class RaceScreenTests : SceneTest
         Assert.Equal(image.car.position, image.transform.position);
     }
 
-    static Collider Collider(string tag)
-    {
-        GameObject car = Scenes.Obj(tag);
-        car.tag = tag;
-        return car.AddComponent<Collider>();
-    }
-
     [Fact]
     public void BuildingsMoveAheadOnThePlayersTouchOnceASecond()
     {

@@ -44,6 +44,14 @@ public abstract class SceneTest
         return button;
     }
 
+    /// <summary>A car's collider, as a trigger meets it.</summary>
+    protected static Collider Collider(string tag)
+    {
+        GameObject car = Scenes.Obj(tag);
+        car.tag = tag;
+        return car.AddComponent<Collider>();
+    }
+
     protected static string[] Texts(params GUIText[] texts)
     {
         return System.Array.ConvertAll(texts, t => t.text);

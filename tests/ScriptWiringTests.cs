@@ -11,7 +11,7 @@ public class ScriptWiringTests : SceneTest
         PlayerPrefs.SetInt(GC.CurrentCar, 2);
         CarInfo info = Scenes.Cars();
         Play();
-        Assert.Equal(new[] { "Super", "80%", "85%", "75%" }, new[] { info.carName.text, info.acceleration.text, info.topSpeed.text, info.handling.text });
+        Assert.Equal(new[] { "Super", "80%", "85%", "75%" }, Texts(info.carName, info.acceleration, info.topSpeed, info.handling));
         Assert.True(info.cars[2].activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt(GC.CurrentCar));
     }
@@ -22,11 +22,7 @@ public class ScriptWiringTests : SceneTest
         info.rewardList = new[] { 100, 200, 300, 400, 500, 600 };
         StageSelector[] stages = new StageSelector[4];
         for (int i = 0; i < stages.Length; i++)
-        {
-            stages[i] = Scenes.Button<StageSelector>("S" + (i + 1));
-            stages[i].stage = (StageSelector.StageGui)i;
-            stages[i].stageInfo = info;
-        }
+            stages[i] = Button<StageSelector>("S" + (i + 1), b => { b.stage = (StageSelector.StageGui)i; b.stageInfo = info; });
         Play();
         return stages;
     }
@@ -37,7 +33,7 @@ public class ScriptWiringTests : SceneTest
         PlayerPrefs.SetInt(GC.CurrentStage, 3);
         StageSelector[] stages = Stages();
         Click(stages[2]);
-        Assert.Equal(new[] { "Stage 3", "300" }, new[] { stages[2].stageText.text, stages[2].rewardText.text });
+        Assert.Equal(new[] { "Stage 3", "300" }, Texts(stages[2].stageText, stages[2].rewardText));
         Click(stages[3]);
         Assert.Equal("", stages[3].stageText.text);
         Assert.Equal(3, PlayerPrefs.GetInt(GC.SelectedStage));
@@ -57,9 +53,7 @@ public class ScriptWiringTests : SceneTest
         foreach (string tag in new[] { "AIPlayer", "Player" })
         {
             Assert.False(animation.IsPlaying("gameEnd"));
-            GameObject car = Scenes.Obj(tag);
-            car.tag = tag;
-            trigger.gameObject.SendMessage("OnTriggerEnter", car.AddComponent<Collider>());
+            trigger.gameObject.SendMessage("OnTriggerEnter", Collider(tag));
         }
         Assert.True(animation.IsPlaying("gameEnd"));
     }
@@ -68,8 +62,7 @@ public class ScriptWiringTests : SceneTest
     public void GarageMainButtonShowsTheInterstitialAndGoesHome()
     {
         Scenes.Add<CallAds>("admobPrefab").callAdsOnNext = true;
-        GarageButtons main = Scenes.Button<GarageButtons>("Main");
-        main.btns = GarageButtons.GarageUIBtn.Main;
+        GarageButtons main = Button<GarageButtons>("Main", b => b.btns = GarageButtons.GarageUIBtn.Main);
         Play();
         Tap(main);
         Assert.Equal("Home", Application.loadedLevelName);
